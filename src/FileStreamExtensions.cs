@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 
 namespace drataNix
 {
@@ -41,7 +40,7 @@ namespace drataNix
                     {
                         // Only a sharing violation is retried; any other plain IOException is
                         // rethrown unchanged.
-                        if (Marshal.GetLastWin32Error() == ERROR_SHARING_VIOLATION)
+                        if ((ioException.HResult & 0xFFFF) == ERROR_SHARING_VIOLATION)
                         {
                             // For a 5 second timeout, the first failure after 5 seconds ends the
                             // loop; a zero timeout still makes one attempt.
