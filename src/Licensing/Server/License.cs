@@ -381,13 +381,13 @@ namespace drataNix.Licensing.Server
 
             // remove existing server machine IDs
 
-            Server server = drataNix.Licensing.Server.Server.CreateServer(0, license.LicenseID, DateTime.UtcNow, 0);
+            Server server = Server.CreateServer(0, license.LicenseID, DateTime.UtcNow, 0);
 
             foreach (var mac in license.MacAddresses)
-                server.ServerMacAddresses.Add(drataNix.Licensing.Server.ServerMacAddress.CreateServerMacAddress(0, mac));
+                server.ServerMacAddresses.Add(ServerMacAddress.CreateServerMacAddress(0, mac));
 
             foreach (var procID in license.ProcessorIds)
-                server.ServerProcessors.Add(drataNix.Licensing.Server.ServerProcessor.CreateServerProcessor(0, procID));
+                server.ServerProcessors.Add(ServerProcessor.CreateServerProcessor(0, procID));
 
             // Clearing first ensures the request describes only this machine and not any server
             // previously recorded in the license.
