@@ -316,11 +316,10 @@ namespace drataNix.Licensing.Server
 
                     if (value == null)
                         return defaultValue;
-                    Type targetType = typeof(TReturnType);
 
                     // A registry value that cannot be converted to TReturnType, or a subkey that
                     // does not exist, ends up in the catch below and returns the default.
-                    return (TReturnType)Convert.ChangeType(value, targetType);
+                    return (TReturnType)Convert.ChangeType(value, typeof(TReturnType));
                 }
             }
             catch (Exception)
